@@ -26,8 +26,8 @@ namespace RandomInstanceGenerator
 	int m,p,i;
 
 	////coordinate set
-    int  i400x = 10000;
-    int  i400y = 10000;
+    int  max_x = 10000;
+    int  max_y = 10000;
     int D = 3000;
 
     int[] Clocationx = new int[P];
@@ -45,8 +45,8 @@ namespace RandomInstanceGenerator
 	 // Only indices from Cuttoff to P-1 are written, so the file lists 37 facility sites.
 	 for (p = Cuttoff; p < P; p++ )
 	 {
-	 Clocationx[p] = rand.Next(i400x);
-	 Clocationy[p] = rand.Next(i400y);
+	 Clocationx[p] = rand.Next(max_x);
+	 Clocationy[p] = rand.Next(max_y);
 	 tw.WriteLine( p + " " + Clocationx[p] + " " + Clocationy[p]);
 	 }
 
@@ -55,8 +55,8 @@ namespace RandomInstanceGenerator
 
 	 for (m=0;m<M;m++)
 	 {
-	 Flocationx[m] = rand.Next(i400x);
-	 Flocationy[m] = rand.Next(i400y);
+	 Flocationx[m] = rand.Next(max_x);
+	 Flocationy[m] = rand.Next(max_y);
 	tw.WriteLine(m + " " + Flocationx[m] + " " + Flocationy[m]);
 	 }
 	
